@@ -7,10 +7,14 @@ namespace UnitedUI.Tests
 {
     public class WindowTests
     {
+        private static DataGridViewRow GridRow(FormMain frm, string sAddr)
+        {
+            return frm.dgvReg.Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells[0].Value == sAddr);
+        }
+
         private static string GridValue(FormMain frm, string sAddr)
         {
-            DataGridViewRow row = frm.dgvReg.Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells[0].Value == sAddr);
-            return (string)row.Cells[frm.colValue.Index].Value;
+            return (string)GridRow(frm, sAddr).Cells[frm.colValue.Index].Value;
         }
 
         [Fact]
@@ -34,8 +38,7 @@ namespace UnitedUI.Tests
         {
             using (FormMain frm = new FormMain())
             {
-                DataGridViewRow row = frm.dgvReg.Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells[0].Value == "4A");
-                row.Cells[frm.colValue.Index].Value = "FF";
+                GridRow(frm, "4A").Cells[frm.colValue.Index].Value = "FF";
                 Assert.Equal("0F", Define.RegControl.GetData("4A").Value);
                 Assert.Equal("0F", GridValue(frm, "4A"));
             }
