@@ -146,7 +146,7 @@ namespace UnitedUI
             // The masks are applied before the count is taken. Neither step adds or removes
             // registers, so the count is the number of entries defined above.
             SetBitEnabled();
-            // This total drives both GetReadStr's count prefix and GetDisRegCnt.
+            // This total drives GetDisRegCnt.
             m_iTotalRegCnt = m_dicReg.Count;
         }
 
@@ -328,9 +328,9 @@ namespace UnitedUI
         /// </summary>
         public string GetReadStr()
         {
-            // The count comes from m_iTotalRegCnt, which is fixed at the end of the constructor.
-            // The address list below, however, is built from the dictionary as it stands now.
-            string strRead = string.Format("{0:X2}", m_iTotalRegCnt);
+            // The count and the address list below both come from the dictionary as it stands now,
+            // so registers that SetVals added for an Admin login are counted too.
+            string strRead = string.Format("{0:X2}", m_dicReg.Count);
 
             // 주소만 보낸다
             foreach (var item in m_dicReg)

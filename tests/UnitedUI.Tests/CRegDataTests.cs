@@ -51,6 +51,9 @@ namespace UnitedUI.Tests
                 reg.SetVals(3, "0112" + "0299" + "05A0");
                 Assert.Equal("99", reg.GetData("02").Value);
                 Assert.Equal("A0", reg.GetData("05").Value);
+                // The read request counts the added register with the rest.
+                string sRead = reg.GetReadStr();
+                Assert.Equal(((sRead.Length - 2) / 2).ToString("X2"), sRead.Substring(0, 2));
             }
             finally
             {
