@@ -40,7 +40,7 @@ namespace UnitedUI
 
         public static Class.CGlobalVariable GV { get; } = new Class.CGlobalVariable();
         public static CRegData RegControl { get; } = new CRegData();
-        public static double[] Threshold { get; set; } = new double[10];
+        public static double[] Threshold { get; set; } = new double[MAX_CH_CNT];
         public static Queue<Packet> RpkQue { get; } = new Queue<Packet>();
         public static Queue<string> ReceiveDataQue { get; } = new Queue<string>();
         public static MDDisplay MonDataDisplay { get; set; } = MDDisplay.None;
