@@ -174,9 +174,9 @@ namespace UnitedUI
             // constructor.
             m_sHead = m_sRecv.Substring(1, 2);
             _set_pkkind();
-            // Drops the leading '@' and the two-character head plus two trailing characters, so a
-            // reply like "@RR02ABCD#x" gives data "02ABCD". A string shorter than four characters
-            // throws here, before _set_pk can catch anything.
+            // Drops the leading '@', the two-character head and the closing '#', so a reply like
+            // "@RR02ABCD#" gives data "02ABCD". A string shorter than four characters throws here,
+            // before _set_pk can catch anything.
             m_sData = m_sRecv.Substring(3, m_sRecv.Length - 2 - 2);
             _set_pk();
         }
